@@ -30,5 +30,9 @@ namespace anpr_sdkLib
         [DispId(0x600A0000), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void PostImage([In, MarshalAs(UnmanagedType.Interface)] AnprImage image,
             [In, MarshalAs(UnmanagedType.Interface)] PlateQuad pQuad, [In] DateTime Timestamp);
+
+        public virtual extern event IAnprEvents_OnNpFoundEventHandler OnNpFound;
+
+        public virtual extern event IAnprEvents_OnRecognitionEventHandler OnRecognition;
     }
 }

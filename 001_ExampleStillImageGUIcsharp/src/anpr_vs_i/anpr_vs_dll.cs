@@ -3,30 +3,6 @@ using System.Runtime.InteropServices;
 
 namespace anpr_vs_i
 {
-    #region User Defined Methods
-    /// <summary>
-    /// String helpers for the fixed-size UTF-16 buffers the engine fills.
-    /// </summary>
-    public static class AnprUtils
-    {
-        /// <summary>
-        /// Stops at the first NUL, or takes the whole array if there is none. For example,
-        /// {'A','B','\0','C'} gives "AB", and an empty array gives "". A null array throws from the
-        /// foreach.
-        /// </summary>
-        public static string CharArraytoString(char[] CharArray)
-        {
-            string tempString = "";
-            foreach (var ch in CharArray)
-            {
-                if (0 == ch)
-                    break;
-                tempString += ch;
-            }
-            return tempString;
-        }
-    } 
-    #endregion
     /// <summary>
     /// P/Invoke bindings for ANPR_VS.dll. Every import returns an int status that callers compare
     /// against the constants below: 1 is success, 0 is a negative answer such as "no plate", and

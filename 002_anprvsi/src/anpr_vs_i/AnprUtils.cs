@@ -3,6 +3,31 @@ using System.Runtime.InteropServices;
 
 namespace anpr_vs_i
 {
+    #region User Defined Methods
+    /// <summary>
+    /// String helpers for the fixed-size UTF-16 buffers the engine fills.
+    /// </summary>
+    public static class AnprUtils
+    {
+        /// <summary>
+        /// Stops at the first NUL, or takes the whole array if there is none. For example,
+        /// {'A','B','\0','C'} gives "AB", and an empty array gives "". A null array throws from the
+        /// foreach.
+        /// </summary>
+        public static string CharArraytoString(char[] CharArray)
+        {
+            string tempString = "";
+            foreach (var ch in CharArray)
+            {
+                if (0 == ch)
+                    break;
+                tempString += ch;
+            }
+            return tempString;
+        }
+    } 
+    #endregion
+
     /// <summary>
     /// Members take implicit values 0 to 5 in declaration order, and those numbers cross into the
     /// DLL. Inserting or reordering members changes what is sent.
