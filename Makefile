@@ -1,4 +1,6 @@
-# make test: builds every project, then runs the tests in tests/.
+# make test: builds the stand-ins in stubs/ and every project, then runs the tests in tests/
+# under Xvfb, with the stand-ins on the library path.
 test:
+	$(MAKE) -C stubs
 	dotnet build anpr.slnx
-	dotnet test anpr.slnx --no-build
+	LD_LIBRARY_PATH=$(CURDIR)/stubs xvfb-run -a dotnet test anpr.slnx --no-build --blame-hang-timeout 5min

@@ -1,0 +1,20 @@
+/* Stand-in for the maker's plate recognizer, shared by libANPR_VS.so and libole32.so.
+   Tesseract reads the text; a plate is the image's longest line of A-Z and 0-9. */
+#ifndef RECOGNIZER_H
+#define RECOGNIZER_H
+
+#include <allheaders.h>
+
+struct reading {
+    char text[32];                   /* letters and digits only, NUL-terminated */
+    int confidence;                  /* 0 to 100 */
+    int left, top, right, bottom;    /* the line's box, y counted down from the top */
+};
+
+/* (Re)starts Tesseract; 0 on success, else the recognizer stays stopped. */
+int recognizer_start(void);
+int recognizer_started(void);
+/* Reads the plate inside region, or in the whole image when region is NULL: 1 if read, else 0. */
+int recognizer_read(PIX *pix, BOX *region, struct reading *out);
+
+#endif

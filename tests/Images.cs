@@ -1,0 +1,38 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using Xunit;
+
+// The engine and its lanes are one per process, and the forms need one thread at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Test images, drawn once: 800×600, black text on white.</summary>
+static class Images
+{
+    static readonly string Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "anpr-tests")).FullName;
+    public static readonly string Plate = Make("plate.bmp", "AB123CD", 60, ImageFormat.Bmp);
+    public static readonly string NoPlate = Make("blank.bmp", "", 60, ImageFormat.Bmp);
+    /// <summary>Text so small that it is read with low confidence.</summary>
+    public static readonly string SmallPlate = Make("small.bmp", "AB123CD", 8, ImageFormat.Bmp);
+    public static readonly string NotAnImage = Path.Combine(Folder, "not-an-image.bmp");
+
+    static Images()
+    {
+        File.WriteAllText(NotAnImage, "not an image");
+    }
+
+    static string Make(string name, string text, int points, ImageFormat format)
+    {
+        string path = Path.Combine(Folder, name);
+        using (var bmp = new Bitmap(800, 600))
+        {
+            using (var g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.White);
+                g.DrawString(text, new Font("DejaVu Sans", points, FontStyle.Bold), Brushes.Black, 150, 250);
+            }
+            bmp.Save(path, format);
+        }
+        return path;
+    }
+}
