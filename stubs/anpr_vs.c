@@ -60,8 +60,8 @@ static size_t wlen(const wchar16 *s)
     return n;
 }
 
-/* UTF-16 in, NUL-terminated UTF-8 out. */
-static void to_utf8(const wchar16 *in, char *out, size_t size)
+/* UTF-16 in, NUL-terminated UTF-8 out; libole32.so uses it too. */
+void utf16_to_utf8(const wchar16 *in, char *out, size_t size)
 {
     memset(out, 0, size);
     convert("UTF-8", "UTF-16LE", (const char *)in, wlen(in) * 2, out, size - 1);
@@ -124,7 +124,7 @@ int ANPR_VS_SetCountry(struct lane *lane, const wchar16 *country)
 {
     int res = check_lane(lane);
     if (res == ANPR_VS_RESULT_SUCCESS)
-        to_utf8(country, lane->country, sizeof lane->country);
+        utf16_to_utf8(country, lane->country, sizeof lane->country);
     return res;
 }
 
@@ -178,7 +178,7 @@ int ANPR_VS_RecognizeImage(struct lane *lane, const wchar16 *path16, struct resu
 
     if (res != ANPR_VS_RESULT_SUCCESS)
         return res;
-    to_utf8(path16, path, sizeof path);
+    utf16_to_utf8(path16, path, sizeof path);
     pix = pixRead(path);
     if (!pix) {
         snprintf(last_error, sizeof last_error, "Cannot read the image file '%s'.", path);

@@ -17,4 +17,7 @@ int recognizer_started(void);
 /* Reads the plate inside region, or in the whole image when region is NULL: 1 if read, else 0. */
 int recognizer_read(PIX *pix, BOX *region, struct reading *out);
 
+/* Text from the callers: UTF-16 in, NUL-terminated UTF-8 out, at most size bytes. */
+void utf16_to_utf8(const unsigned short *in, char *out, size_t size);
+
 #endif

@@ -10,10 +10,12 @@ using Xunit;
 static class Images
 {
     static readonly string Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "anpr-tests")).FullName;
-    public static readonly string Plate = Make("plate.bmp", "AB123CD", 60, ImageFormat.Bmp);
-    public static readonly string NoPlate = Make("blank.bmp", "", 60, ImageFormat.Bmp);
+    public static readonly string Plate = Make("plate.bmp", "AB123CD", 60, 250);
+    public static readonly string NoPlate = Make("blank.bmp", "", 60, 250);
     /// <summary>Text so small that it is read with low confidence.</summary>
-    public static readonly string SmallPlate = Make("small.bmp", "AB123CD", 8, ImageFormat.Bmp);
+    public static readonly string SmallPlate = Make("small.bmp", "AB123CD", 8, 250);
+    /// <summary>A plate below the place where Plate has its own.</summary>
+    public static readonly string LowPlate = Make("low.bmp", "XY987Z", 60, 450);
     public static readonly string NotAnImage = Path.Combine(Folder, "not-an-image.bmp");
 
     static Images()
@@ -21,7 +23,7 @@ static class Images
         File.WriteAllText(NotAnImage, "not an image");
     }
 
-    static string Make(string name, string text, int points, ImageFormat format)
+    static string Make(string name, string text, int points, int top)
     {
         string path = Path.Combine(Folder, name);
         using (var bmp = new Bitmap(800, 600))
@@ -29,9 +31,9 @@ static class Images
             using (var g = Graphics.FromImage(bmp))
             {
                 g.Clear(Color.White);
-                g.DrawString(text, new Font("DejaVu Sans", points, FontStyle.Bold), Brushes.Black, 150, 250);
+                g.DrawString(text, new Font("DejaVu Sans", points, FontStyle.Bold), Brushes.Black, 150, top);
             }
-            bmp.Save(path, format);
+            bmp.Save(path, ImageFormat.Bmp);
         }
         return path;
     }
