@@ -62,23 +62,32 @@ public class EngineTests
         Assert.Equal("AB123CD", AnprUtils.CharArraytoString(rr.PlateNumber));
     }
 
-    [Fact]
-    public void AFailedInitLeavesTheEngineStopped()
+    /// <summary>Runs act with TESSDATA_PREFIX at an empty folder, where the recognizer cannot start.</summary>
+    internal static void WithoutTessdata(Action act)
     {
         string tessdata = Environment.GetEnvironmentVariable("TESSDATA_PREFIX");
         Environment.SetEnvironmentVariable("TESSDATA_PREFIX",
             Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "anpr-tests-no-tessdata")).FullName);
         try
         {
-            Assert.Equal(ANPRDLL.ANPR_VS_ANPR_SDK_CREATING_ERROR, ANPRDLL.ANPR_VS_Init());
-            Assert.NotEqual("", ANPRDLL.ANPR_VS_GetLastErrorString());
-            IntPtr next = IntPtr.Zero;
-            Assert.Equal(ANPRDLL.ANPR_VS_SDK_NOT_INITIALIZED, ANPRDLL.ANPR_VS_CreateLane(ref next));
-            Assert.Equal(ANPRDLL.ANPR_VS_SDK_NOT_INITIALIZED, ANPRDLL.ANPR_VS_SetAllowLowConfidence(lane, 1));
+            act();
         }
         finally
         {
             Environment.SetEnvironmentVariable("TESSDATA_PREFIX", tessdata);
         }
+    }
+
+    [Fact]
+    public void AFailedInitLeavesTheEngineStopped()
+    {
+        WithoutTessdata(() =>
+        {
+            Assert.Equal(ANPRDLL.ANPR_VS_ANPR_SDK_CREATING_ERROR, ANPRDLL.ANPR_VS_Init());
+            Assert.NotEqual("", ANPRDLL.ANPR_VS_GetLastErrorString());
+            IntPtr next = IntPtr.Zero;
+            Assert.Equal(ANPRDLL.ANPR_VS_SDK_NOT_INITIALIZED, ANPRDLL.ANPR_VS_CreateLane(ref next));
+            Assert.Equal(ANPRDLL.ANPR_VS_SDK_NOT_INITIALIZED, ANPRDLL.ANPR_VS_SetAllowLowConfidence(lane, 1));
+        });
     }
 }

@@ -126,25 +126,16 @@ public class Form1Tests : IDisposable
     {
         Ui.Run(() =>
         {
-            string text = null, tessdata = Environment.GetEnvironmentVariable("TESSDATA_PREFIX");
-            Environment.SetEnvironmentVariable("TESSDATA_PREFIX",
-                Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "anpr-tests-no-tessdata")).FullName);
-            try
+            string text = null;
+            EngineTests.WithoutTessdata(() => WhileShowing(() =>
             {
-                WhileShowing(() =>
-                {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
-                    if (box == null)
-                        return false;
-                    text = (string)Field(box.GetType(), box, "msgbox_text");
-                    box.Close();
-                    return true;
-                }, form.Show);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("TESSDATA_PREFIX", tessdata);
-            }
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
+                if (box == null)
+                    return false;
+                text = (string)Field(box.GetType(), box, "msgbox_text");
+                box.Close();
+                return true;
+            }, form.Show));
             Assert.StartsWith("Cannot create ANPR object.", text);
             Assert.True(form.IsDisposed);
         });
