@@ -53,8 +53,6 @@ struct result {
     struct reading reading;
 };
 
-static const void *const result_vtbl[3];
-
 static int32_t result_query(struct result *r, const GUID *iid, void **out)
 {
     if (is(iid, IUNKNOWN) ||
@@ -97,8 +95,6 @@ struct image {
     int refs;
     PIX *pix;
 };
-
-static const void *const image_vtbl[12];
 
 static int32_t image_query(struct image *im, const GUID *iid, void **out)
 {
