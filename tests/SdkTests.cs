@@ -115,10 +115,14 @@ public class SdkTests
         events.OnRecognition += result => calls.Add("read " + (null != result));
         anpr.PostImage(Load(Images.NoPlate), null, DateTime.Now);
         Assert.Empty(calls);
-        anpr.PostImage(Load(Images.Plate), null, DateTime.Now);
+        PostPlate();
         Assert.Equal(new[] { "found True", "read True" }, calls);
     }
 
+    void PostPlate()
+    {
+        anpr.PostImage(Load(Images.Plate), null, DateTime.Now);
+    }
 
     [Fact]
     public void AHandlerAddedTwiceNeedsTwoRemovals()
@@ -129,10 +133,10 @@ public class SdkTests
         events.OnNpFound += handler;
         events.OnNpFound += handler;
         events.OnNpFound -= handler;
-        anpr.PostImage(Load(Images.Plate), null, DateTime.Now);
+        PostPlate();
         Assert.Equal(1, found);
         events.OnNpFound -= handler;
-        anpr.PostImage(Load(Images.Plate), null, DateTime.Now);
+        PostPlate();
         Assert.Equal(1, found);
     }
 
@@ -143,7 +147,7 @@ public class SdkTests
         IAnprEvents_Event events = Events();
         events.OnNpFound += quads => found++;
         events.OnNpFound -= quads => { };
-        anpr.PostImage(Load(Images.Plate), null, DateTime.Now);
+        PostPlate();
         Assert.Equal(1, found);
     }
 
@@ -157,7 +161,7 @@ public class SdkTests
         events.OnNpFound -= handler;
         Assert.Null(events.GetType().GetField("m_ConnectionPoint", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(events));
         events.OnNpFound += handler;
-        anpr.PostImage(Load(Images.Plate), null, DateTime.Now);
+        PostPlate();
         Assert.Equal(1, found);
     }
 
