@@ -1,4 +1,5 @@
-/* Stand-in for the maker's plate recognizer: hands the reading to Tesseract. */
+/* Stand-in for the maker's plate recognizer: hands the reading to Tesseract, on the whole image
+   and on each light, plate-shaped region in it, where Tesseract's page layout sees a picture. */
 #include <ctype.h>
 #include <string.h>
 #include <tesseract/capi.h>
@@ -33,7 +34,7 @@ int recognizer_started(void)
     return api != NULL;
 }
 
-int recognizer_read(PIX *pix, BOX *region, struct reading *out)
+static int read_region(PIX *pix, BOX *region, struct reading *out)
 {
     TessResultIterator *it;
     int found = 0;
@@ -66,5 +67,70 @@ int recognizer_read(PIX *pix, BOX *region, struct reading *out)
         TessResultIteratorDelete(it);
     }
     TessBaseAPIClear(api);
+    return found;
+}
+
+/* Light regions 2 to 8 times as wide as high, at least 40x12 px and under nine tenths of the image each way. */
+static BOXA *light_regions(PIX *pix)
+{
+    PIX *grey = pixConvertTo8(pix, 0);
+    BOXA *found = boxaCreate(0);
+    int w = pixGetWidth(pix), h = pixGetHeight(pix);
+
+    for (int level = 96; level <= 224; level += 32) {
+        PIX *light = pixThresholdToBinary(grey, level);
+        BOXA *boxes;
+        pixInvert(light, light);
+        boxes = pixConnComp(light, NULL, 8);
+        for (int i = 0; i < boxaGetCount(boxes); i++) {
+            BOX *b = boxaGetBox(boxes, i, L_CLONE);
+            if (b->w >= 2 * b->h && b->w <= 8 * b->h && b->w >= 40 && b->h >= 12
+                && b->w * 10 < w * 9 && b->h * 10 < h * 9)
+                boxaAddBox(found, b, L_COPY);
+            boxDestroy(&b);
+        }
+        boxaDestroy(&boxes);
+        pixDestroy(&light);
+    }
+    pixDestroy(&grey);
+    return found;
+}
+
+int recognizer_read(PIX *pix, BOX *region, struct reading *out)
+{
+    struct reading r;
+    BOXA *regions;
+    int found;
+
+    if (region) {
+        /* Tesseract misreads letters at the crop's edge: read the region on a white border. */
+        int m = region->h / 4;
+        BOX *at = NULL;
+        PIX *clip = pixClipRectangle(pix, region, &at);
+        PIX *framed = clip ? pixAddBlackOrWhiteBorder(clip, m, m, m, m, L_GET_WHITE_VAL) : NULL;
+        memset(out, 0, sizeof *out);
+        found = framed && read_region(framed, NULL, out);
+        if (found) {
+            out->left += at->x - m;
+            out->right += at->x - m;
+            out->top += at->y - m;
+            out->bottom += at->y - m;
+        }
+        boxDestroy(&at);
+        pixDestroy(&framed);
+        pixDestroy(&clip);
+        return found;
+    }
+    found = read_region(pix, NULL, out);
+    regions = light_regions(pix);
+    for (int i = 0; i < boxaGetCount(regions); i++) {
+        BOX *b = boxaGetBox(regions, i, L_CLONE);
+        if (read_region(pix, b, &r) && strlen(r.text) > strlen(out->text)) {
+            *out = r;
+            found = 1;
+        }
+        boxDestroy(&b);
+    }
+    boxaDestroy(&regions);
     return found;
 }
