@@ -70,7 +70,20 @@ static int read_region(PIX *pix, BOX *region, struct reading *out)
     return found;
 }
 
-/* Light regions 2 to 8 times as wide as high, at least 40x12 px and under nine tenths of the image each way. */
+/* Whether boxes holds b already. */
+static int kept(BOXA *boxes, BOX *b)
+{
+    int x, y, w, h;
+
+    for (int i = 0; i < boxaGetCount(boxes); i++)
+        if (!boxaGetBoxGeometry(boxes, i, &x, &y, &w, &h)
+            && x == b->x && y == b->y && w == b->w && h == b->h)
+            return 1;
+    return 0;
+}
+
+/* Light regions 2 to 8 times as wide as high, at least 40x12 px and under nine tenths of the image each way,
+   each once, though several thresholds find it. */
 static BOXA *light_regions(PIX *pix)
 {
     PIX *grey = pixConvertTo8(pix, 0);
@@ -85,7 +98,7 @@ static BOXA *light_regions(PIX *pix)
         for (int i = 0; i < boxaGetCount(boxes); i++) {
             BOX *b = boxaGetBox(boxes, i, L_CLONE);
             if (b->w >= 2 * b->h && b->w <= 8 * b->h && b->w >= 40 && b->h >= 12
-                && b->w * 10 < w * 9 && b->h * 10 < h * 9)
+                && b->w * 10 < w * 9 && b->h * 10 < h * 9 && !kept(found, b))
                 boxaAddBox(found, b, L_COPY);
             boxDestroy(&b);
         }
