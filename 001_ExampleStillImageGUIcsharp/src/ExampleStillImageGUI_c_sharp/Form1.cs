@@ -44,7 +44,10 @@ namespace ExampleStillImageGUI_c_sharp
                     textBox1.Text = AnprUtils.CharArraytoString(rr.PlateNumber);
                     Quad_ = rr.plateQuad;
                 }
+                Bitmap previous = BMP_;
                 BMP_ = new Bitmap(openImageDialog.FileName);
+                if (null != previous)
+                    previous.Dispose();
                 Refresh();
             }
         }
@@ -100,6 +103,7 @@ namespace ExampleStillImageGUI_c_sharp
                                         ,new PointF(rc.Left + Quad_.leftBottom.x * kx, bottom - Quad_.leftBottom.y * ky)
                                       };
                     e.Graphics.DrawLines(QuadPen, QuadPoints);
+                    QuadPen.Dispose();
                 }
             }
         }
