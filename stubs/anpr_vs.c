@@ -1,5 +1,5 @@
 /* Stand-in for the maker's native engine ANPR_VS.dll, loaded by Mono as libANPR_VS.so.
-   It exports only what the project's code calls, with the signatures of 002's ANPRDLL.
+   It exports only what the project's code calls, with the signatures of anpr_vs_i's ANPRDLL.
    Recognition is handed to the shared recognizer (recognizer.c, over Tesseract).
    Text: Mono 6.8 marshals the ByValArray char[] fields inside structs as UTF-8, so those are
    written as UTF-8 bytes; char[] and string parameters cross as UTF-16. */
