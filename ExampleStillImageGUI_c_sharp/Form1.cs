@@ -54,14 +54,14 @@ namespace ExampleStillImageGUI_c_sharp
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            // Each step runs only if the previous one succeeded, so ResQ holds the first failing
+            // Each step runs only if the previous one succeeded, so res holds the first failing
             // status.
-            int ResQ = ANPRDLL.ANPR_VS_Init();
-            if (ANPRDLL.ANPR_VS_RESULT_SUCCESS == ResQ)
-                ResQ = ANPRDLL.ANPR_VS_CreateLane(ref lanePtr_);
-            if (ANPRDLL.ANPR_VS_RESULT_SUCCESS == ResQ)
-                ResQ = ANPRDLL.ANPR_VS_SetAllowLowConfidence(lanePtr_, 1);
-            if (ANPRDLL.ANPR_VS_RESULT_SUCCESS != ResQ)
+            int res = ANPRDLL.ANPR_VS_Init();
+            if (ANPRDLL.ANPR_VS_RESULT_SUCCESS == res)
+                res = ANPRDLL.ANPR_VS_CreateLane(ref lanePtr_);
+            if (ANPRDLL.ANPR_VS_RESULT_SUCCESS == res)
+                res = ANPRDLL.ANPR_VS_SetAllowLowConfidence(lanePtr_, 1);
+            if (ANPRDLL.ANPR_VS_RESULT_SUCCESS != res)
             {
                 MessageBox.Show("Cannot create ANPR object. Please check if the ANPR_SDK.dll is either registered and activated or is not used by another application.");
                 Close();
@@ -70,10 +70,9 @@ namespace ExampleStillImageGUI_c_sharp
 
         private void setupToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The dialog takes a lane list, so the single lane is wrapped in a one-element array
-            // with count 1.
+            // The dialog takes a lane list, so the single lane is wrapped in a one-element array.
             IntPtr[] lanes = { lanePtr_ };
-            ANPRDLL.ANPR_VS_ShowANPRSDKSettingsDialog(lanes, 1);
+            ANPRDLL.ANPR_VS_ShowANPRSDKSettingsDialog(lanes, lanes.Length);
         }
 
         private void Form1_Paint(object sender, PaintEventArgs e)
@@ -86,8 +85,8 @@ namespace ExampleStillImageGUI_c_sharp
                 // A zero right-bottom x is taken to mean no plate was found.
                 if (0 != Quad_.rightBottom.x)
                 {
-                    float kx = (float)rc.Width / (float)BMP_.Width;
-                    float ky = (float)rc.Height / (float)BMP_.Height;
+                    float kx = (float)rc.Width / BMP_.Width;
+                    float ky = (float)rc.Height / BMP_.Height;
                     // Quad y values count up from the image bottom, so they are flipped. For a
                     // 418×361 client area, rc is 398×311 and bottom is 321. For an 800×600 image,
                     // kx is about 0.4975 and ky about 0.518, so point (400,300) lands at about

@@ -71,10 +71,8 @@ namespace anpr_vs_i
         /// </summary>
         public static String ANPR_VS_GetLastErrorString()
         {
-            // The array length and the size argument below must agree. A size larger than the
-            // array would let the DLL write past its end.
             char[] szErrorStr = new char[200];
-            if (ANPR_VS_RESULT_SUCCESS == ANPR_VS_GetLastErrorString(szErrorStr, 200))
+            if (ANPR_VS_RESULT_SUCCESS == ANPR_VS_GetLastErrorString(szErrorStr, szErrorStr.Length))
             {
                 return AnprUtils.CharArraytoString(szErrorStr);
             }
@@ -191,7 +189,7 @@ namespace anpr_vs_i
         public static String ANPR_VS_GetCountry(IntPtr pLane)
         {
             char[] szCountryShortName = new char[200];
-            if (ANPR_VS_RESULT_SUCCESS == ANPR_VS_GetCountry(pLane, szCountryShortName, 200))
+            if (ANPR_VS_RESULT_SUCCESS == ANPR_VS_GetCountry(pLane, szCountryShortName, szCountryShortName.Length))
             {
                 return  AnprUtils.CharArraytoString(szCountryShortName);
             }
@@ -307,7 +305,7 @@ namespace anpr_vs_i
         public static String ANPR_VS_GetLaneName(IntPtr pLane)
         {
             char[] szOutLaneName = new char[200];
-            if (ANPR_VS_RESULT_SUCCESS == ANPR_VS_GetLaneName(pLane, szOutLaneName, 200))
+            if (ANPR_VS_RESULT_SUCCESS == ANPR_VS_GetLaneName(pLane, szOutLaneName, szOutLaneName.Length))
             {
                 return AnprUtils.CharArraytoString(szOutLaneName);
             }
