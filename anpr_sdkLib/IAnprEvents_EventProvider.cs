@@ -17,26 +17,21 @@ namespace anpr_sdkLib
         private IConnectionPoint m_ConnectionPoint;
 
         /// <summary>
-        /// Looks up the connection point by the interface id built below and starts an empty helper
+        /// Looks up the connection point by IAnprEvents's interface id and starts an empty helper
         /// list. It runs again after the last removal released the point.
         /// </summary>
         private void Init()
         {
-            IConnectionPoint ppCP = null;
-            Guid riid =
-                new Guid(
-                    (new byte[] {
-                        0x41, 0x8f, 0xb9, 0xba, 0x44, 0xf5, 0x8d, 0x4f, 190, 14, 0x39, 230, 0x95, 0x55, 0xd6,
-                        0xd4
-                    }));
+            IConnectionPoint connectionPoint = null;
+            Guid riid = typeof(IAnprEvents).GUID;
             // A failing HRESULT here throws, which leaves m_ConnectionPoint null so the next add
             // retries Init.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
-            this.m_ConnectionPoint = ppCP;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
-        public void add_OnNpFound(IAnprEvents_OnNpFoundEventHandler A_1)
+        public void add_OnNpFound(IAnprEvents_OnNpFoundEventHandler handler)
         {
             // Every subscription change locks on the provider itself, so the helper list and the
             // connection point always change together.
@@ -47,14 +42,12 @@ namespace anpr_sdkLib
                 {
                     this.Init();
                 }
-                IAnprEvents_SinkHelper obj2 = new IAnprEvents_SinkHelper();
-                int ppdwCookie = 0;
+                IAnprEvents_SinkHelper helper = new IAnprEvents_SinkHelper();
                 // Advise comes before Add, so if it throws, no helper is recorded. The cookie is
                 // kept for Unadvise.
-                this.m_ConnectionPoint.Advise(obj2, out ppdwCookie);
-                obj2.m_dwCookie = ppdwCookie;
-                obj2.m_OnNpFoundDelegate = A_1;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
+                helper.m_OnNpFoundDelegate = handler;
+                this.m_aEventSinkHelpers.Add(helper);
             }
             finally
             {
@@ -66,7 +59,7 @@ namespace anpr_sdkLib
         /// Removes only the first helper holding an equal delegate. A handler added twice needs two
         /// removals, and an unknown handler is a no-op.
         /// </summary>
-        public void remove_OnNpFound(IAnprEvents_OnNpFoundEventHandler A_1)
+        public void remove_OnNpFound(IAnprEvents_OnNpFoundEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -82,7 +75,7 @@ namespace anpr_sdkLib
                         do
                         {
                             IAnprEvents_SinkHelper helper = (IAnprEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                            if (helper.m_OnNpFoundDelegate != null && helper.m_OnNpFoundDelegate.Equals(A_1))
+                            if (helper.m_OnNpFoundDelegate != null && helper.m_OnNpFoundDelegate.Equals(handler))
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -112,7 +105,7 @@ namespace anpr_sdkLib
         /// <summary>
         /// Same steps as add_OnNpFound, but the helper records the recognition delegate.
         /// </summary>
-        public void add_OnRecognition(IAnprEvents_OnRecognitionEventHandler A_1)
+        public void add_OnRecognition(IAnprEvents_OnRecognitionEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -121,12 +114,10 @@ namespace anpr_sdkLib
                 {
                     this.Init();
                 }
-                IAnprEvents_SinkHelper obj2 = new IAnprEvents_SinkHelper();
-                int ppdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out ppdwCookie);
-                obj2.m_dwCookie = ppdwCookie;
-                obj2.m_OnRecognitionDelegate = A_1;
-                this.m_aEventSinkHelpers.Add(obj2);
+                IAnprEvents_SinkHelper helper = new IAnprEvents_SinkHelper();
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
+                helper.m_OnRecognitionDelegate = handler;
+                this.m_aEventSinkHelpers.Add(helper);
             }
             finally
             {
@@ -137,7 +128,7 @@ namespace anpr_sdkLib
         /// <summary>
         /// Mirrors remove_OnNpFound, matching on the recognition delegate.
         /// </summary>
-        public void remove_OnRecognition(IAnprEvents_OnRecognitionEventHandler A_1)
+        public void remove_OnRecognition(IAnprEvents_OnRecognitionEventHandler handler)
         {
             Monitor.Enter(this);
             try
@@ -151,7 +142,7 @@ namespace anpr_sdkLib
                         do
                         {
                             IAnprEvents_SinkHelper helper = (IAnprEvents_SinkHelper)this.m_aEventSinkHelpers[index];
-                            if (helper.m_OnRecognitionDelegate != null && helper.m_OnRecognitionDelegate.Equals(A_1))
+                            if (helper.m_OnRecognitionDelegate != null && helper.m_OnRecognitionDelegate.Equals(handler))
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
@@ -176,11 +167,11 @@ namespace anpr_sdkLib
         }
 
         /// <summary>
-        /// A_1 must implement IConnectionPointContainer, or the cast throws InvalidCastException.
+        /// source must implement IConnectionPointContainer, or the cast throws InvalidCastException.
         /// </summary>
-        public IAnprEvents_EventProvider(object A_1)
+        public IAnprEvents_EventProvider(object source)
         {
-            this.m_ConnectionPointContainer = (IConnectionPointContainer)A_1;
+            this.m_ConnectionPointContainer = (IConnectionPointContainer)source;
         }
 
         public void Dispose()

@@ -13,21 +13,21 @@ namespace anpr_sdkLib
         public IAnprEvents_OnRecognitionEventHandler m_OnRecognitionDelegate;
         public int m_dwCookie;
 
-        public void OnNpFound(IPlateQuads A_1)
+        public void OnNpFound(IPlateQuads plateQuads)
         {
             // The delegate is still null between Advise and its assignment in the provider, so an
             // event arriving then is dropped.
             if (this.m_OnNpFoundDelegate != null)
             {
-                this.m_OnNpFoundDelegate(A_1);
+                this.m_OnNpFoundDelegate(plateQuads);
             }
         }
 
-        public void OnRecognition(IRecognitionResult A_1)
+        public void OnRecognition(IRecognitionResult recognitionResult)
         {
             if (this.m_OnRecognitionDelegate != null)
             {
-                this.m_OnRecognitionDelegate(A_1);
+                this.m_OnRecognitionDelegate(recognitionResult);
             }
         }
 
