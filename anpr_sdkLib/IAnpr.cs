@@ -7,7 +7,8 @@ namespace anpr_sdkLib
     /// <summary>
     /// Base of the chain. Method order sets the vtable slots and must match the native layout.
     /// </summary>
-    [ComImport, TypeLibType((short)0x10c0), Guid("4810DEAA-9536-4809-B619-B5087E50CB54")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable),
+     Guid("4810DEAA-9536-4809-B619-B5087E50CB54")]
     public interface IAnpr
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60020024)]

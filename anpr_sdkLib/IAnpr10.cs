@@ -8,7 +8,8 @@ namespace anpr_sdkLib
     /// AnprClass implements this interface. It redeclares all three methods in slot order with
     /// unchanged DispIds.
     /// </summary>
-    [ComImport, TypeLibType((short)0x10c0), Guid("3A2E6CD6-5D1D-42F1-A66C-23B34CE72657")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable),
+     Guid("3A2E6CD6-5D1D-42F1-A66C-23B34CE72657")]
     public interface IAnpr10 : IAnpr9
     {
         [DispId(0x60020024), MethodImpl(MethodImplOptions.InternalCall)]

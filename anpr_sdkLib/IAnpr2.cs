@@ -8,7 +8,8 @@ namespace anpr_sdkLib
     /// Base methods are redeclared because interop builds each interface's vtable only from its own
     /// declarations. Keep order and DispIds.
     /// </summary>
-    [ComImport, Guid("55C785C1-6486-42D4-BDF8-D31477C00901"), TypeLibType((short)0x10c0)]
+    [ComImport, Guid("55C785C1-6486-42D4-BDF8-D31477C00901"),
+     TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface IAnpr2 : IAnpr
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60020024)]

@@ -8,7 +8,8 @@ namespace anpr_sdkLib
     /// Repeats the inherited methods, since interop takes vtable slots only from this declaration.
     /// Keep order and DispIds unchanged.
     /// </summary>
-    [TypeLibType((short)0x10c0), ComImport, Guid("BE7ECB59-7A69-43B4-9CBC-665019DE3C85")]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable),
+     ComImport, Guid("BE7ECB59-7A69-43B4-9CBC-665019DE3C85")]
     public interface IAnpr3 : IAnpr2
     {
         [DispId(0x60020024), MethodImpl(MethodImplOptions.InternalCall)]

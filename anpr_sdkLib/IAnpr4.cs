@@ -8,7 +8,8 @@ namespace anpr_sdkLib
     /// Base methods are redeclared because interop builds each interface's vtable only from its own
     /// declarations. Keep order and DispIds.
     /// </summary>
-    [TypeLibType((short)0x10c0), ComImport, Guid("5840F02D-03BD-4BBA-B9A5-D645F8EB4CA7")]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable),
+     ComImport, Guid("5840F02D-03BD-4BBA-B9A5-D645F8EB4CA7")]
     public interface IAnpr4 : IAnpr3
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60020024)]

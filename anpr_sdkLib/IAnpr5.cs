@@ -8,7 +8,8 @@ namespace anpr_sdkLib
     /// Repeats the inherited methods, since interop takes vtable slots only from this declaration.
     /// Keep order and DispIds unchanged.
     /// </summary>
-    [TypeLibType((short)0x10c0), ComImport, Guid("C809FC41-8439-43CB-BE0D-83BC358B2687")]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable),
+     ComImport, Guid("C809FC41-8439-43CB-BE0D-83BC358B2687")]
     public interface IAnpr5 : IAnpr4
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60020024)]

@@ -8,7 +8,8 @@ namespace anpr_sdkLib
     /// Base methods are redeclared because interop builds each interface's vtable only from its own
     /// declarations. Keep order and DispIds.
     /// </summary>
-    [TypeLibType((short)0x10c0), Guid("761D0F65-0BC7-4F5E-8499-BD4A5C9BB7D5"), ComImport]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable),
+     Guid("761D0F65-0BC7-4F5E-8499-BD4A5C9BB7D5"), ComImport]
     public interface IAnpr6 : IAnpr5
     {
         [DispId(0x60020024), MethodImpl(MethodImplOptions.InternalCall)]

@@ -8,7 +8,8 @@ namespace anpr_sdkLib
     /// Repeats the inherited methods, since interop takes vtable slots only from this declaration.
     /// Keep order and DispIds unchanged.
     /// </summary>
-    [TypeLibType((short)0x10c0), ComImport, Guid("B3FA567A-B88D-4D85-A244-610E51811F5A")]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable),
+     ComImport, Guid("B3FA567A-B88D-4D85-A244-610E51811F5A")]
     public interface IAnpr7 : IAnpr6
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60020024)]

@@ -8,7 +8,8 @@ namespace anpr_sdkLib
     /// Base methods are redeclared because interop builds each interface's vtable only from its own
     /// declarations. Keep order and DispIds.
     /// </summary>
-    [ComImport, TypeLibType((short)0x10c0), Guid("A091C587-F638-4E0B-9C0B-C414B70436D7")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable),
+     Guid("A091C587-F638-4E0B-9C0B-C414B70436D7")]
     public interface IAnpr8 : IAnpr7
     {
         [DispId(0x60020024), MethodImpl(MethodImplOptions.InternalCall)]

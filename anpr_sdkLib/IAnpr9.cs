@@ -8,7 +8,8 @@ namespace anpr_sdkLib
     /// Redeclares the inherited pair first so their slots stay put. PostImage first appears here,
     /// in the third slot.
     /// </summary>
-    [ComImport, TypeLibType((short)0x10c0), Guid("0ECD6B23-A6A4-426F-932E-A7BB184300CB")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable),
+     Guid("0ECD6B23-A6A4-426F-932E-A7BB184300CB")]
     public interface IAnpr9 : IAnpr8
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x60020024)]

@@ -8,7 +8,7 @@ namespace anpr_sdkLib
     /// Dispatch only: calls arrive by DispId, so 1 and 2 must stay as they are. Method order does
     /// not matter.
     /// </summary>
-    [ComImport, TypeLibType((short)0x1000), Guid("BAB98F41-F544-4F8D-BE0E-39E69555D6D4"),
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable), Guid("BAB98F41-F544-4F8D-BE0E-39E69555D6D4"),
      InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IAnprEvents
     {

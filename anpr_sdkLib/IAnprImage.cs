@@ -8,7 +8,8 @@ namespace anpr_sdkLib
     /// Method order sets the vtable slots. DispIds 0x6002000A to 0x6002000E must match
     /// AnprImageClass.
     /// </summary>
-    [ComImport, TypeLibType((short)0x10c0), Guid("DF502E5F-FD16-47AB-9702-82783DD401C4")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable),
+     Guid("DF502E5F-FD16-47AB-9702-82783DD401C4")]
     public interface IAnprImage
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x6002000A)]
